@@ -1,0 +1,6 @@
+namespace IXRANEX.EservoX.File
+{
+    public class ProjectFileTask : FileTask
+    {
+    }
+}

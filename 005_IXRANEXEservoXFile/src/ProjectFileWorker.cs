@@ -1,0 +1,9 @@
+using IXRANEX.PdiService.Emm;
+
+namespace IXRANEX.EservoX.File
+{
+    public class ProjectFileWorker : FileWorker
+    {
+        
+    }
+}

@@ -1,0 +1,11 @@
+namespace IXRANEX.MotorLib
+{
+    /// <summary>
+    /// Has no members yet.
+    /// </summary>
+    public class MotorLibResource
+    {
+        public MotorLibResource()
+        { }
+    }
+}
