@@ -71,6 +71,15 @@ namespace IXRANEX.EservoX.User
         /// only with a non-empty stored path.
         /// </summary>
         protected string defaultFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+
+        /// <summary>
+        /// 热键ID
+        /// </summary>
+        public enum HotkeyType
+        {
+            COPY_SLAVE = 103,
+            PASTE_SLAVE = 104
+        }
     }//end of class
 
 }
