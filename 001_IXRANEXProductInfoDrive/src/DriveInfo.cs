@@ -1,7 +1,5 @@
 using System;
 
-using IXRANEX.HACL.MotorLib;
-
 namespace IXRANEX.ProductInfo.Drive
 {
     public class DriveInfo : ProductInfoBase

@@ -100,7 +100,7 @@ namespace IXRANEX.EservoX.Data
         #region 读写结果属性
 
         /// <summary>
-        /// 获取或设置读结果，0表示成功读取，其他值为失败。
+        /// 获取或设置读结果，见SlaveReadStatus。
         /// </summary>
         public int ReadResult
         {
@@ -108,7 +108,7 @@ namespace IXRANEX.EservoX.Data
             set { readResult = value; }
         }
         /// <summary>
-        /// 获取或设置写结果，0表示成功写取，其他值为失败。
+        /// 获取或设置写结果，见SlaveWriteStatus。
         /// </summary>
         public int WriteResult
         {
