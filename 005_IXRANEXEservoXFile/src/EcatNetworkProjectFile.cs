@@ -8,6 +8,7 @@ using IXRANEX.Exception;
 using IXRANEX.MathHelper;
 using IXRANEX.ProductInfo;
 using IXRANEX.ProductInfo.Drive;
+using DriveInfo = IXRANEX.ProductInfo.Drive.DriveInfo;
 
 namespace IXRANEX.EservoX.File
 {

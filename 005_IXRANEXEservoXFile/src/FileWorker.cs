@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using IXRANEX.PdiService.Emm;
 using IXRANEX.Exception;
 
 namespace IXRANEX.EservoX.File

@@ -1,5 +1,3 @@
-using IXRANEX.PdiService.Emm;
-
 namespace IXRANEX.EservoX.File
 {
     public class ProjectFileWorker : FileWorker

@@ -225,7 +225,7 @@ namespace IXRANEX.EservoX.File.Legacy
         private static void CheckRange(byte[] buffer, long offset, long itemCount, long itemLength)
         {
             if (offset < 0 || offset > buffer.Length || itemLength < 0 || itemCount * itemLength > buffer.Length - offset)
-                throw new Exception(ServoFileHelper.GetString("FileCheckError"));
+                throw new System.Exception(ServoFileHelper.GetString("FileCheckError"));
         }
 
         #endregion Parse

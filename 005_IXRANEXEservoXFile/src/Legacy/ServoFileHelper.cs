@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using IXRANEX.MathHelper;
 
 namespace IXRANEX.EservoX.File.Legacy
 {
@@ -61,7 +62,7 @@ namespace IXRANEX.EservoX.File.Legacy
                 if (Directory.Exists(directory) == false)
                     Directory.CreateDirectory(directory);
 
-                uint dataCrc32 = Crc32.Caculate(data, 0, (uint)dataLength);
+                uint dataCrc32 = CRC32.Calculate(data, 0, dataLength);
 
                 byte[] radom1 = new byte[8];
                 byte[] radom2 = new byte[8];
@@ -82,7 +83,7 @@ namespace IXRANEX.EservoX.File.Legacy
 
                 return;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 throw e;
             }
@@ -125,7 +126,7 @@ namespace IXRANEX.EservoX.File.Legacy
 
                 CheckLoadData(data, (uint)rLength, dataCrc32);
             }
-            catch(Exception e)
+            catch(System.Exception e)
             {
                 throw e;
             }
@@ -187,7 +188,7 @@ namespace IXRANEX.EservoX.File.Legacy
             //		result reserved
 
             // crc
-            Array.Copy(BitConverter.GetBytes(Crc32.Caculate(headBuffer, 4, fileHeadLen-4)), 0, headBuffer, crcPos, 4);
+            Array.Copy(BitConverter.GetBytes(CRC32.Calculate(headBuffer, 4, (int)fileHeadLen-4)), 0, headBuffer, crcPos, 4);
 
             return rIndex;
         }
@@ -216,11 +217,11 @@ namespace IXRANEX.EservoX.File.Legacy
             index += 4;
 
             uint chkLength = 512 - 4;
-            uint crc2 = Crc32.Caculate(headBuffer, (uint)index, chkLength);
+            uint crc2 = CRC32.Calculate(headBuffer, index, (int)chkLength);
 
             if (crc1 != crc2)
             {
-                throw new Exception(GetString("FileCheckError"));
+                throw new System.Exception(GetString("FileCheckError"));
             }
 
             index += 28;    // 4字节对齐
@@ -229,7 +230,7 @@ namespace IXRANEX.EservoX.File.Legacy
             index += (32);
             if (CheckIdentifyCode(idCode) == false)
             {
-                throw new Exception(GetString("FileNotIdentified"));
+                throw new System.Exception(GetString("FileNotIdentified"));
             }
 
             byte[] projectVersion = new byte[4];
@@ -261,9 +262,9 @@ namespace IXRANEX.EservoX.File.Legacy
 
         private static void CheckLoadData(byte[] data, uint dataLength, uint dataCrc32ToChk)
         {
-            uint dataCrc32 = Crc32.Caculate(data, 0, dataLength);
+            uint dataCrc32 = CRC32.Calculate(data, 0, (int)dataLength);
             if (dataCrc32ToChk != dataCrc32)
-                throw new Exception(GetString("FileCheckError"));
+                throw new System.Exception(GetString("FileCheckError"));
         }
         #endregion
 
