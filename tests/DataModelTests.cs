@@ -8,6 +8,8 @@ using Xunit;
 
 namespace IXRANEX.Tests
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+
     public class DataModelTests
     {
         [Fact]

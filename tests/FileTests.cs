@@ -14,6 +14,8 @@ using DriveInfo = IXRANEX.ProductInfo.Drive.DriveInfo;
 
 namespace IXRANEX.Tests
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+
     public class FileTests : IDisposable
     {
         // The two catalogue models (001 DriveCatalogue.xml).

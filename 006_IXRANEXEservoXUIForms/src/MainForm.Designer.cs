@@ -1,3 +1,5 @@
+using IXRANEX.EservoX.UI.Forms.Forms.SubForms;
+
 namespace IXRANEX.EservoX.UI.Forms
 {
     partial class MainForm

@@ -17,6 +17,8 @@ using IXRANEX.EservoX.User;
 
 namespace IXRANEX.EservoX.UI.Forms
 {
+	using Exception = System.Exception;
+
 	public partial class MainForm : Form
 	{
        public bool isDocumentOpen=false;

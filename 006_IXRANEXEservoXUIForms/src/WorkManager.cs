@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using IXRANEX.EservoX.Comm;
 using IXRANEX.EcatMaster.Comm;
-using IXRANEX.BRARIBEX.UI.Style.Controls;
 using IXRANEX.Language;
 
 namespace IXRANEX.EservoX.UI.Forms
@@ -415,7 +414,7 @@ namespace IXRANEX.EservoX.UI.Forms
                 {
                     // Shows a warning for 1500 ms on the given control while a job is running, and
                     // returns true so the caller can skip its own action.
-                    MessageTip.ShowWarning(control, LanguageManager.GetUIText("WorkingPleaseWait"), 1500, false, true);
+                    Forms.MessageTip.ShowWarning(control, LanguageManager.GetUIText("WorkingPleaseWait"), 1500, false, true);
                     return true;
                 }
             }

@@ -82,7 +82,7 @@ namespace IXRANEX.EservoX.Comm
                 return;
             }
 
-            EcatMaster master = net.GetMaster();
+            IXRANEX.EservoX.Data.EcatMaster master = net.GetMaster();
             if (master == null)
             {
                 return;

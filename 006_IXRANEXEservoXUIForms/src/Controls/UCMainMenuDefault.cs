@@ -8,7 +8,6 @@ using CCWin.SkinClass;
 using CCWin.SkinControl;
 
 
-using IXRANEX.Core;
 using IXRANEX.Language;
 using IXRANEX.EservoX.UI;
 using IXRANEX.EservoX.UI.Style;

@@ -12,6 +12,8 @@ using IXRANEX.ProductInfo.Drive;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+
     public partial class EcatNetworkForm : Form
     {
         /// <summary>

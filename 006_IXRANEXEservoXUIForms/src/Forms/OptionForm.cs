@@ -13,6 +13,8 @@ using IXRANEX.Language;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms
 {
+    using File = System.IO.File;
+
     public partial class OptionForm : Form
     {
         public OptionForm()

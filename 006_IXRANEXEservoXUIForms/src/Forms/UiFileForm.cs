@@ -79,7 +79,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             {
                 return;
             }
-            SkinStyle style = styleManager.GetActiveStyle();
+            UiStyle style = styleManager.GetActiveStyle();
 
             // Every skin currently maps to white text; a skin name not listed falls to the default
             // branch.

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using IXRANEX.EservoX.UI.Style;
-using IXRANEX.EservoX.UI.Style.FormControl;
 using IXRANEX.Language;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms
@@ -484,7 +483,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             this.usf_Button_Close.DownBack = null;
             this.usf_Button_Close.DownBaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(66)))), ((int)(((byte)(80)))));
             this.usf_Button_Close.FadeGlow = false;
-            this.usf_Button_Close.Image = global::IXRANEX.EservoX.UI.Forms.Forms.Resource.close;
+            this.usf_Button_Close.Image = global::IXRANEX.EservoX.UI.Forms.Resource.close;
             this.usf_Button_Close.IsDrawBorder = false;
             this.usf_Button_Close.IsDrawGlass = false;
             this.usf_Button_Close.Location = new System.Drawing.Point(720, 0);
@@ -527,7 +526,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             // usf_Button_PeachPinkSkin
             // 
             this.usf_Button_PeachPinkSkin.BackColor = System.Drawing.Color.Transparent;
-            this.usf_Button_PeachPinkSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Forms.Resource.formskin_PeachPink;
+            this.usf_Button_PeachPinkSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Resource.formskin_PeachPink;
             this.usf_Button_PeachPinkSkin.BackgroundImageLayout = ImageLayout.Stretch;
             this.usf_Button_PeachPinkSkin.BaseColor = System.Drawing.Color.Transparent;
             this.usf_Button_PeachPinkSkin.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
@@ -554,7 +553,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             // usf_Button_ForestGreenSkin
             // 
             this.usf_Button_ForestGreenSkin.BackColor = System.Drawing.Color.Transparent;
-            this.usf_Button_ForestGreenSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Forms.Resource.formskin_ForestGreen;
+            this.usf_Button_ForestGreenSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Resource.formskin_ForestGreen;
             this.usf_Button_ForestGreenSkin.BackgroundImageLayout = ImageLayout.Stretch;
             this.usf_Button_ForestGreenSkin.BaseColor = System.Drawing.Color.Transparent;
             this.usf_Button_ForestGreenSkin.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
@@ -581,7 +580,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             // usf_Button_SeaBlueSkin
             // 
             this.usf_Button_SeaBlueSkin.BackColor = System.Drawing.Color.Transparent;
-            this.usf_Button_SeaBlueSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Forms.Resource.formskin_SeaBlue;
+            this.usf_Button_SeaBlueSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Resource.formskin_SeaBlue;
             this.usf_Button_SeaBlueSkin.BackgroundImageLayout = ImageLayout.Stretch;
             this.usf_Button_SeaBlueSkin.BaseColor = System.Drawing.Color.Transparent;
             this.usf_Button_SeaBlueSkin.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
@@ -608,7 +607,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             // usf_Button_DefaultSkin
             // 
             this.usf_Button_DefaultSkin.BackColor = System.Drawing.Color.Transparent;
-            this.usf_Button_DefaultSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Forms.Resource.formskin_Default;
+            this.usf_Button_DefaultSkin.BackgroundImage = global::IXRANEX.EservoX.UI.Forms.Resource.formskin_Default;
             this.usf_Button_DefaultSkin.BackgroundImageLayout = ImageLayout.Stretch;
             this.usf_Button_DefaultSkin.BaseColor = System.Drawing.Color.Transparent;
             this.usf_Button_DefaultSkin.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));

@@ -4,19 +4,19 @@ using System.Linq;
 using System.Windows.Forms;
 using IXRANEX.Language;
 using IXRANEX.EservoX.UI.Forms;
-using IXRANEX.EservoX.UI.Forms.Forms.Controls;
-using IXRANEX.EservoX.File.Files.Ecat;
 using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX.Project;
 using IXRANEX.EservoX.User;
 using IXRANEX.ProductInfo;
 using IXRANEX.ProductInfo.Drive;
 
-using IXRANEX.EservoX.UI.Forms.Forms.Bases;
 using System.Runtime.InteropServices;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+    using Exception = System.Exception;
+
     /// <summary>
     /// 参数轴间复制窗口
     /// Copy parameters form

@@ -6,7 +6,6 @@ using IXRANEX.EcatMaster.Comm;
 using IXRANEX.EservoX.Comm;
 using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX.Project;
-using IXRANEX.EservoX.Utility;
 using IXRANEX.EservoX.UI.Style;
 using IXRANEX.EservoX.User;
 
@@ -18,6 +17,8 @@ using IXRANEX.ProductInfo.Drive;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+
     public partial class EcatMasterForm : Form
     {
         #region 添加、删除、修改伺服

@@ -14,6 +14,9 @@ using IXRANEX.EservoX.UI.Forms.Forms;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+    using Exception = System.Exception;
+
     public partial class EcatMasterForm
     {
         #region --按钮事件--

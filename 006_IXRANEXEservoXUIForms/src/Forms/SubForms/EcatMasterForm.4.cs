@@ -4,19 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using PopupTool;
 using Sunny.UI;
-using IXRANEX.CanMaster.Comm;
-using IXRANEX.ControllerTools;
-using IXRANEX.DataConversion;
 using IXRANEX.EcatMaster.Comm;
 using IXRANEX.EservoX.Comm;
 using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX.File;
-using IXRANEX.EservoX.Platform;
 using IXRANEX.EservoX.Project;
 using IXRANEX.EservoX.UI.Forms.Command;
 using IXRANEX.EservoX.User;
@@ -26,6 +21,8 @@ using IXRANEX.ProductInfo.Drive;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+
     public partial class EcatMasterForm : Form
     {
         #region  从站管理界面

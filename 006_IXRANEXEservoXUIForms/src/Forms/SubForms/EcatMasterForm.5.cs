@@ -526,7 +526,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 
                 // The data goes on the clipboard under the custom format name "xixue". Paste looks
                 // for the same name, so the two must match.
-                Clipboard.SetDataObject(new DataObject("xixue", _cloneObj));
+                Clipboard.SetDataObject(new System.Windows.Forms.DataObject("xixue", _cloneObj));
             }
             catch
             {

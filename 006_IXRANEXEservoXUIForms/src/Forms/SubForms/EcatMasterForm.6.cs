@@ -1,8 +1,6 @@
 using IXRANEX.EcatMaster.Comm;
 using System;
 using System.Windows.Forms;
-using IXRANEX.EservoX.UI.Style.StyleConfig;
-using IXRANEX.EservoX.UI.Style.StyleControl;
 using IXRANEX.EservoX.Comm;
 using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX.Project;
@@ -12,6 +10,9 @@ using Sunny.UI;
 using IXRANEX.Language;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+    using Exception = System.Exception;
+
     public partial class EcatMasterForm : Form {
 
         void ScanSlave_TaskStart_Update(CommWorkerEventArgs e) {

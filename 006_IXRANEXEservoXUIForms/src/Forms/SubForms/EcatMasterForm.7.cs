@@ -11,6 +11,9 @@ using IXRANEX.EcatMaster.Comm;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+    using Exception = System.Exception;
+
     public partial class EcatMasterForm : Form
     {
         #region 写站参

@@ -6,12 +6,14 @@ using IXRANEX.EservoX.Comm;
 using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX.File;
 using IXRANEX.EservoX.Project;
-using IXRANEX.EservoX.UI.Style.PopupTool;
 using IXRANEX.EservoX.User;
 using IXRANEX.Language;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+    using Exception = System.Exception;
+
     public partial class EcatMasterForm
     {
         #region OneParamToMulSlave
@@ -35,11 +37,11 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             // sees only the adapter error even when no drives are selected.
             if (NicManager.GetNicInfoCount() == 0)
             {
-                Style.PopupTool.MessageTip.ShowError(LanguageManager.GetUIText("NoNic"), 1500, false, oneParamPointToScree, true);
+                MessageTip.ShowError(LanguageManager.GetUIText("NoNic"), 1500, false, oneParamPointToScree, true);
             }
             else if (master.GetWriteSlaveIndexList().Count == 0)
             {
-                Style.PopupTool.MessageTip.ShowWarning(LanguageManager.GetUIText("emf_NoWriteSlave"),
+                MessageTip.ShowWarning(LanguageManager.GetUIText("emf_NoWriteSlave"),
                     800, false, oneParamPointToScree, true);
             }
             else

@@ -9,6 +9,8 @@ using IXRANEX.EservoX.Project;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using Exception = System.Exception;
+
     public partial class EcatMasterForm : Form
     {
         #region BasicFunction WriteAlias

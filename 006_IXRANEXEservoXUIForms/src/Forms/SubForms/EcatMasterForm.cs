@@ -7,20 +7,18 @@ using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX;
 using IXRANEX.EservoX.Comm;
 using IXRANEX.EservoX.UI.Forms.Command;
-using IXRANEX.EservoX.UI.Forms.Util;
 using IXRANEX.EservoX.File;
 using IXRANEX.EservoX.Project;
 using IXRANEX.EservoX.User;
-using IXRANEX.EservoX.UI.Style.Style.Form;
-using IXRANEX.EservoX.UI.Style.Style.Label;
 using System.Linq;
 using System.Collections.Concurrent;
-using IXRANEX.EservoX.UI.Forms.OperLog;
 using IXRANEX.Language;
-using IXRANEX.CommDataHelper;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+   using EcatMaster = IXRANEX.EservoX.Data.EcatMaster;
+   using Exception = System.Exception;
+
    public partial class EcatMasterForm : Form
    {
        #region 事件及构造

@@ -10,7 +10,6 @@ using IXRANEX.EservoX.Data;
 using IXRANEX.ProductInfo;
 using IXRANEX.ProductInfo.Drive.Feature;
 using IXRANEX.Language;
-using IXRANEX.PlatformSDKCS.PlatformService;
 using IXRANEX.EservoX.User;
 using IXRANEX.EservoX.File;
 using IXRANEX.EservoX.UI.Forms.Forms;
@@ -20,10 +19,11 @@ using IXRANEX.EcatMaster.Comm;
 using FormShadow;
 using System.Runtime.InteropServices;
 using System.Drawing.Text;
-using IXRANEX.MessageTipBox;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using Exception = System.Exception;
+
     public partial class EcatSlaveCompareForm : FormMain
     {
         #region 拖动窗体代码

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using IXRANEX.EservoX.Comm;
-using IXRANEX.EservoX.UI.Forms.Component;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {

@@ -6,17 +6,13 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using IXRANEX.EservoX.Comm.CommTool;
-using IXRANEX.EservoX.Comm.CommTool.ByteBuilder;
 using IXRANEX.EservoX.Data;
 using IXRANEX.EservoX.Project;
 using IXRANEX.EservoX.User;
-using IXRANEX.EservoX.Utility;
 using IXRANEX.Language;
 using IXRANEX.ProductInfo;
 using IXRANEX.ProductInfo.Drive;
 using IXRANEX.ProductInfo.Drive.Feature;
-using IXRANEX.ProductInfo.Drive.Methods;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {

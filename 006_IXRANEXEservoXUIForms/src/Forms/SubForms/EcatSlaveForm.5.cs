@@ -7,6 +7,8 @@ using IXRANEX.EcatMaster.Comm;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using Exception = System.Exception;
+
     public partial class EcatSlaveForm : System.Windows.Forms.Form
     {
         #region 成员函数
@@ -351,7 +353,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
         /// </summary>
         private bool InitializeReadParametersWorker()
         {
-            EcMasterCommInsType insType = EcMasterCommInsType.ReadSlaveData;
+            string insType = EcMasterCommInsType.ReadSlaveData;
 
             EcMasterReadDrvParametersWorker worker = WorkManager.CreateEcMasterCommWorker(insType) as EcMasterReadDrvParametersWorker;
             if (worker == null)
@@ -590,7 +592,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
         /// </summary>
         private bool InitializeSearchSlaveAndReadParamWorker()
         {
-            EcMasterCommInsType insType = EcMasterCommInsType.DiscReadSlaveData;
+            string insType = EcMasterCommInsType.DiscReadSlaveData;
 
             EcMasterSearchSlaveAndReadParamWorker worker = WorkManager.CreateEcMasterCommWorker(insType) as EcMasterSearchSlaveAndReadParamWorker;
             if (worker == null)

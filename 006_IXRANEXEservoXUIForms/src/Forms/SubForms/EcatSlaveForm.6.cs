@@ -15,6 +15,8 @@ using Sunny.UI;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using Exception = System.Exception;
+
     public partial class EcatSlaveForm : Form
     {
         #region EcMaster Communication Function

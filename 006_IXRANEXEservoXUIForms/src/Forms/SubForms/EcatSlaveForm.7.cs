@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Concurrent;
 using IXRANEX.EcatMaster.Comm;
 using IXRANEX.EservoX.Comm;
-using IXRANEX.EservoX.Comm.NounManager;
 using IXRANEX.EservoX.Data;
-using IXRANEX.Message;
 using IXRANEX.Language;
 using IXRANEX.EservoX.User;
 
@@ -15,6 +13,8 @@ using IXRANEX.EservoX.User;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using Exception = System.Exception;
+
     public partial class EcatSlaveForm: Form
     {
         #region 对比监视与驱动器的参数值

@@ -2,35 +2,28 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using System.IO;
 using System.IO.Ports;
 using IXRANEX.EservoX.Data;
 using System.Xml.Linq;
-// 注意; 命名空间较为混乱;有些类要去掉项目引用;
-using IXRANEX.Base.Helpers;
-using IXRANEX.Base;
-using IXRANEX.Base.Utility;
 using IXRANEX.EservoX.UI.Style;
 using IXRANEX.EservoX.Project;
 using IXRANEX.EservoX.File;
 using IXRANEX.EservoX.User;
-using IXRANEX.Base.WinHelper;
-using IXRANEX.Compiler.VMLang;
 using IXRANEX.Language;
 using IXRANEX.EservoX.Data.Legacy;
-using IXRANEX.EcatMaster.Lib;
 using IXRANEX.EservoX.Comm;
 
 using IXRANEX.EcatMaster.Comm;
 using IXRANEX.ProductInfo.Drive;
 using IXRANEX.ProductInfo.Drive.Feature;
-using IXRANEX.ProductInfo.PhyInterface;
 using IXRANEX.ProductInfo;
 
 using Sunny.UI; // 使用UIiiii库
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
 {
+    using Exception = System.Exception;
+
     public partial class EcatSlaveForm : Form
     {
         #region 读驱动器信息工作者

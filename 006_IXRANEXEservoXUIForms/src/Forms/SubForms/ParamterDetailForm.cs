@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using IXRANEX.EservoX.UI.Forms.Untils;
 using FormShadow;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using IXRANEX.EservoX.Data;
 using IXRANEX.ProductInfo.Drive;
 using IXRANEX.ProductInfo.Drive.Feature;
-using IXRANEX.EservoX.File.IniFile;
 using IXRANEX.Language;
 
 namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
