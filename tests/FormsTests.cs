@@ -46,6 +46,7 @@ namespace IXRANEX.Tests
             foreach (string language in new[] { "zh-cn", "en-us" })
             {
                 LanguageManager.SetLanguage(language);
+                UIService.RegisterUiManager(new UIManager());
                 using (Form form = (Form)Activator.CreateInstance(formType))
                 {
                     (form as MainForm)?.LoadMainUiFrame();

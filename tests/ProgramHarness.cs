@@ -17,6 +17,14 @@ namespace IXRANEX.Tests
         /// <summary>Texts of the floating tips (MessageTip) seen while pumping.</summary>
         public static readonly List<string> Tips = new List<string>();
 
+        /// <summary>An exception in a UI handler fails the test that pumps next, instead of ending the application.</summary>
+        private static System.Exception uiError;
+
+        static ProgramHarness()
+        {
+            Application.ThreadException += (s, e) => uiError = e.Exception;
+        }
+
         public static MainForm Start()
         {
             string bus = Path.GetTempFileName();
@@ -37,6 +45,12 @@ namespace IXRANEX.Tests
             {
                 Application.DoEvents();
                 ReadTips();
+                if (uiError != null)
+                {
+                    System.Exception error = uiError;
+                    uiError = null;
+                    throw new InvalidOperationException("a UI handler failed", error);
+                }
                 if (done != null && done())
                     return;
                 Thread.Sleep(10);
