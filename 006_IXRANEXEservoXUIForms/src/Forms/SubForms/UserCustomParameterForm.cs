@@ -155,21 +155,21 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             EffectiveImmediate.Text = LanguageManager.GetUIText("esf_EffectiveImmediate");
             this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveImmediate);
 
-            ListItem EffectiveReadOnly = new ListItem();
-            EffectiveReadOnly.Text = LanguageManager.GetUIText("esf_EffectiveReadOnly");
-            this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveReadOnly);
-
             ListItem EffectiveWriteOnly = new ListItem();
             EffectiveWriteOnly.Text = LanguageManager.GetUIText("esf_EffectiveWriteOnly");
             this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveWriteOnly);
 
-            ListItem EffectiveAfterReboot = new ListItem();
-            EffectiveAfterReboot.Text = LanguageManager.GetUIText("esf_EffectiveAfterReboot");
-            this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveAfterReboot);
+            ListItem EffectiveReadOnly = new ListItem();
+            EffectiveReadOnly.Text = LanguageManager.GetUIText("esf_EffectiveReadOnly");
+            this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveReadOnly);
 
             ListItem EffectiveVolatile = new ListItem();
             EffectiveVolatile.Text = LanguageManager.GetUIText("esf_EffectiveVolatile");
             this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveVolatile);
+
+            ListItem EffectiveAfterReboot = new ListItem();
+            EffectiveAfterReboot.Text = LanguageManager.GetUIText("esf_EffectiveAfterReboot");
+            this.escpf_ComBox_EffectiveTime.Items.Add(EffectiveAfterReboot);
 
             this.escpf_ComBox_EffectiveTime.SelectedIndex = 0;
         }
