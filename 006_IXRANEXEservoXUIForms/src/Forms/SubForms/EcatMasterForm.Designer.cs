@@ -332,6 +332,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             this.emf_Panel_SlaveManagerBottom.Controls.Add(this.emf_ListBox_SlaveInfo);
             this.emf_Panel_SlaveManagerBottom.Controls.Add(this.emf_DragLine_SlaveManager);
             this.emf_Panel_SlaveManagerBottom.Dock = DockStyle.Bottom;
+            this.emf_Panel_SlaveManagerBottom.MinimumSize = new Size(0, 100);
             this.emf_Panel_SlaveManagerBottom.Name = "emf_Panel_SlaveManagerBottom";
             this.emf_Panel_SlaveManagerBottom.Size = new Size(1000, 150);
             // 
