@@ -88,7 +88,7 @@ namespace IXRANEX.ProductInfo.Drive
             }
             int start = block < 5 ? block * 200 : 1000 + (block - 5) * 100;
             int end = start + (block < 5 ? 199 : 99);
-            return thePnInfoDict.Keys.Where(o => o >= start && o <= end).ToArray();
+            return GetPnAddressList((ushort)start, (ushort)end);
         }
         /// <summary>
         /// 获取参数定义，没有时为null。
