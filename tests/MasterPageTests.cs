@@ -109,11 +109,13 @@ namespace IXRANEX.Tests
             timer.Start();
         }
 
+        /// <summary>Scans the bus and waits for the success line (emf_ScanSuccessCount with the count in its place).</summary>
         private void Scan()
         {
-            int lines = Lines("emf_ListBox_SlaveInfo", "emf_ScanSuccessCount");
+            Func<int> lines = () => Log("emf_ListBox_SlaveInfo").Split('\n').Count(l => l.Contains(Text("emf_ScanSuccessCount").Split('{')[0]));
+            int before = lines();
             Click("emf_Button_ScanSlave");
-            ProgramHarness.Pump(() => Lines("emf_ListBox_SlaveInfo", "emf_ScanSuccessCount") > lines);
+            ProgramHarness.Pump(() => lines() > before);
         }
 
         private void ReadAll()
@@ -248,6 +250,7 @@ namespace IXRANEX.Tests
         public void ScanTheBusFillsTheGridsAndTheTreeAndAsksBeforeOverwriting()
         {
             Scan();
+            Assert.Contains(string.Format(Text("emf_ScanSuccessCount"), 3), Log("emf_ListBox_SlaveInfo"));
             Assert.True(Find<ListBox>("emf_ListBox_SlaveInfo").Parent.Height >= 100, "the scan log is out of view");
             Assert.Equal(new object[] { "0000h", "0000h", "0003h" }, Slaves.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
             Assert.Equal(3, Data.RowCount);
@@ -517,6 +520,24 @@ namespace IXRANEX.Tests
         }
 
         [Fact]
+        public void WriteOneParameterValueWithoutTheLinkLeavesTheUnmarkedSlaves()
+        {
+            Scan();
+            ClickCell(Data, 7, 1);
+            Disconnect();
+            ProgramHarness.Answer(dialog =>
+            {
+                ProgramHarness.Find<TextBox>(dialog, "opvf_TextBox_PnAddr").Text = "200";
+                ProgramHarness.Find<TextBox>(dialog, "opvf_TextBox_WriteValue").Text = "333";
+                ProgramHarness.Find<Button>(dialog, "opvf_Button_Confirm").PerformClick();
+            });
+            Click("emf_Button_OneParamToMulSlave");
+            ProgramHarness.Pump(() => !WorkManager.commWorker.IsRunning);
+            Assert.Equal(333, BitConverter.ToInt16(Pn200(0).NowBuffer, 0));
+            Assert.NotEqual(333, BitConverter.ToInt16(Pn200(1).NowBuffer, 0));
+        }
+
+        [Fact]
         public void CopyParametersFromOneSlaveToOthersOfTheSameModel()
         {
             Click("emf_Button_CopyParameters");
@@ -548,6 +569,7 @@ namespace IXRANEX.Tests
             ReadAll();
             Pn200(0).NowBuffer[0] = 421 - 256;
             string[] devices = null, parameters = null;
+            bool[] differs = null;
             ProgramHarness.Answer(dialog =>
             {
                 DataGridView left = ProgramHarness.Find<DataGridView>(dialog, "escf_Dgv_DirveInfoLeft");
@@ -556,6 +578,7 @@ namespace IXRANEX.Tests
                 When(() => right.Rows.Cast<DataGridViewRow>().All(r => r.Tag != null), () =>
                 {
                     devices = Rows(right);
+                    differs = right.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor == System.Drawing.Color.Cyan).ToArray();
                     left.CurrentCell = left[1, 0];
                     Raise(left, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)));
                     TabPage slaveTab = ProgramHarness.Find<TabControl>(dialog, "escf_TabControl_Main").TabPages[1];
@@ -565,6 +588,7 @@ namespace IXRANEX.Tests
             });
             Click("emf_Button_SlaveCompare");
             Assert.Equal("1003h|Axis3|" + Slaves[4, 2].Value + "|55|220", devices[2]);
+            Assert.Equal(new[] { true, false, false }, differs);
             Assert.Contains(parameters, r => r.Contains("421"));
             Assert.Contains(parameters, r => r.Contains("420"));
         }

@@ -72,9 +72,8 @@ namespace IXRANEX.EservoX.Comm {
                 if (theCommServer.IsRunning == false) {
                     theCommServer.Run(serverParam);
                 }
-                // Walks all slaves, not only the ones selected for writing.
-                for (int i = 0; i < masterData.GetSlaveCount(); i++) { //依slave的每站順序來查台後更新data數據.
-                    EcatSlave slaveData = masterData.GetEcatSlaveByListIndex(i);
+                foreach (int slaveIndex in IsWriteSlaveIndexList) { //依slave的每站順序來查台後更新data數據.
+                    EcatSlave slaveData = masterData.GetEcatSlaveByListIndex(slaveIndex - 1);
 
                     EcMasterDiscReadDrvIdDataTask discReadDrvIdDataTask = new EcMasterDiscReadDrvIdDataTask();
                     discReadDrvIdDataTask.TaskType = EcMasterCommInsType.DiscReadDriveIdData;

@@ -266,7 +266,7 @@ namespace IXRANEX.EservoX.Comm
                             EcatSlaveDrive theReadEcatSlave = readEcInfoTask.EcReadSlaveObj as EcatSlaveDrive;
                             if (theReadEcatSlave == null) return;
 
-                            DriveIdData id = new DriveIdData();
+                            DriveIdData id = theReadEcatSlave.GetDrive().GetDriveIdData();
                             // Bytes 18 and 20 of the identify buffer hold the current and voltage
                             // values, each read as a little-endian UInt16.
                             id.Buffer = readEcInfoTask.GetIdentifyData(readEcInfoTask.SlaveIndex).theSystemData;

@@ -143,6 +143,9 @@ namespace SoemCLR
             }
         }
 
+        /// <summary>About the time, in milliseconds, that one SDO transfer takes a drive on a real bus.</summary>
+        const int SdoTime = 1;
+
         /// <summary>
         /// 2 = read, data in choosepndata; 1 = SDO abort (object not held); -1 = not connected;
         /// -2 = no answer from that slave.
@@ -157,6 +160,7 @@ namespace SoemCLR
                 SimSlave slave = GetSlave(slaveAddr);
                 if (slave == null || slave.Init)
                     return -2;
+                Thread.Sleep(SdoTime);
                 byte[] value;
                 if (!slave.Objects.TryGetValue(Key(index, subIndex), out value))
                     return 1;
@@ -181,6 +185,7 @@ namespace SoemCLR
                 SimSlave slave = GetSlave(slaveAddr);
                 if (slave == null || slave.Init)
                     return -2;
+                Thread.Sleep(SdoTime);
                 if (index < 0x2000 || index > 0x200B || subIndex < 1 || subIndex > (index < 0x2005 ? 200 : 100))
                     return 0;
                 byte[] value = Copy(buffer, 8, bufferCount);

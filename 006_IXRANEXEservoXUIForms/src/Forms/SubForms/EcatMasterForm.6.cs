@@ -63,7 +63,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms {
                 // only on a successful scan.
                 EcatSlaveNumberChanged_RaiseEvent();  
                 EcatSlaveParamtersChanged_RaiseEvent();
-                emf_ListBox_SlaveInfo.Items.Add(DateTime.Now.ToString() + "  " + LanguageManager.GetUIText("emf_ScanSuccess") + ecMasterScanSlavesTask.ScanSlaveCount.ToString() + LanguageManager.GetUIText("emf_ScanSuccessCount"));
+                emf_ListBox_SlaveInfo.Items.Add(DateTime.Now.ToString() + "  " + string.Format(LanguageManager.GetUIText("emf_ScanSuccessCount"), ecMasterScanSlavesTask.ScanSlaveCount));
                 emf_ListBox_SlaveInfo.Items.Add("");
             } else if (ecMasterScanSlavesTask.ScanSlaveCount > 0 && ecMasterScanSlavesTask.InitErrorIndex > 0) {
                 emf_ListBox_SlaveInfo.Items.Add(DateTime.Now.ToString() + "  " + LanguageManager.GetUIText("emf_Slave") + ecMasterScanSlavesTask.InitErrorIndex.ToString() + LanguageManager.GetUIText("emf_SlaveCannotPREOP"));
