@@ -66,7 +66,7 @@ namespace IXRANEX.EservoX.Comm {
             EcMasterCommServerParameter serverParam = new EcMasterCommServerParameter();
             serverParam.Nicid = masterData.GetAttachedNic().Id;
 
-            // With no live link, each identified slave is checked first; the write happens only
+            // With no live link, each slave marked for writing is checked first; the write happens only
             // after every identity check passes.
             if (theCommServer.IsConnectWithDrive==false) { 
                 if (theCommServer.IsRunning == false) {
