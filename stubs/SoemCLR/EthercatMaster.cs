@@ -147,6 +147,21 @@ namespace SoemCLR
         const int SdoTime = 1;
 
         /// <summary>
+        /// Starts an SDO transfer: the slave that answers, after the transfer's time, or null with fault -1 (not
+        /// connected) or -2 (no answer from that slave).
+        /// </summary>
+        private SimSlave SdoSlave(ushort slaveAddr, out int fault)
+        {
+            IsSuccess = false;
+            fault = IsConnect ? -2 : -1;
+            SimSlave slave = GetSlave(slaveAddr);
+            if (slave == null || slave.Init)
+                return null;
+            Thread.Sleep(SdoTime);
+            return slave;
+        }
+
+        /// <summary>
         /// 2 = read, data in choosepndata; 1 = SDO abort (object not held); -1 = not connected;
         /// -2 = no answer from that slave.
         /// </summary>
@@ -154,13 +169,10 @@ namespace SoemCLR
         {
             lock (theLock)
             {
-                IsSuccess = false;
-                if (!IsConnect)
-                    return -1;
-                SimSlave slave = GetSlave(slaveAddr);
-                if (slave == null || slave.Init)
-                    return -2;
-                Thread.Sleep(SdoTime);
+                int fault;
+                SimSlave slave = SdoSlave(slaveAddr, out fault);
+                if (slave == null)
+                    return fault;
                 byte[] value;
                 if (!slave.Objects.TryGetValue(Key(index, subIndex), out value))
                     return 1;
@@ -179,13 +191,10 @@ namespace SoemCLR
         {
             lock (theLock)
             {
-                IsSuccess = false;
-                if (!IsConnect)
-                    return -1;
-                SimSlave slave = GetSlave(slaveAddr);
-                if (slave == null || slave.Init)
-                    return -2;
-                Thread.Sleep(SdoTime);
+                int fault;
+                SimSlave slave = SdoSlave(slaveAddr, out fault);
+                if (slave == null)
+                    return fault;
                 if (index < 0x2000 || index > 0x200B || subIndex < 1 || subIndex > (index < 0x2005 ? 200 : 100))
                     return 0;
                 byte[] value = Copy(buffer, 8, bufferCount);
