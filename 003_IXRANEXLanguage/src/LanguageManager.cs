@@ -26,7 +26,12 @@ namespace IXRANEX.Language
         /// </summary>
         public static String GetLanguage()
         {
-            // Throws NullReferenceException if SetLanguage has not been called yet.
+            // Creates the accessor if SetLanguage has not been called yet, so the default language is returned.
+            if (theLangAccessor == null)
+            {
+                theLangAccessor = new LanguageAccessor();
+            }
+
             return theLangAccessor.GetLanguage();
         }
 
