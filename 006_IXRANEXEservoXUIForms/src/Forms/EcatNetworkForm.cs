@@ -506,9 +506,9 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             {
                 return;
             }
-            // Assumes a slave form exists whenever a slave node is selected; GetEcatSlaveForm
-            // returning null here would throw.
-            uiManager.GetEcatSlaveForm().ShowDriveParameters_SelectedGroup();
+            // A slave node may be selected while no slave form exists; GetEcatSlaveForm then
+            // returns null and nothing is refreshed.
+            uiManager.GetEcatSlaveForm()?.ShowDriveParameters_SelectedGroup();
         }
 
 
