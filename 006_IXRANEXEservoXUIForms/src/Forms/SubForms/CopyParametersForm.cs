@@ -294,7 +294,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 }
             }
 
-            cpf_ComBox_SlaveName.SelectedIndex = 0;
+            if (cpf_ComBox_SlaveName.Items.Count > 0)
+            {
+                cpf_ComBox_SlaveName.SelectedIndex = 0;
+            }
         }
 
         private void LoadDataGridView()
@@ -571,6 +574,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 // Adding HTCAPTION to SC_MOVE makes Windows drag the borderless form as if its
                 // caption had been grabbed.
                 SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+                mousedown = false;
             }
         }
 
