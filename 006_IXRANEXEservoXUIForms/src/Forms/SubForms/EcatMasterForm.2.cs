@@ -295,11 +295,12 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             {
                 return;
             }
-            // An unrecognized slave only triggers a warning here; the model change still goes
+            // An unrecognized slave triggers a warning here and the model change does not go
             // ahead.
             if (!ecatSlave.IsIdentified)
             {
                 MessageTip.ShowWarning(emf_Dgv_EcatSlaveItems, LanguageManager.GetUIText("emf_SlaveUnrecognizedCannotModify"), 800, false, true);
+                return;
             }
 
             EcatSlaveDrive ecatSlaveDrive = ecatSlave as EcatSlaveDrive;
