@@ -40,7 +40,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             // where it was afterwards.
             int scrollPos = dgvDataManager_FristIndex;
 
-            if (dgv.Columns[e.ColumnIndex].HeaderCell.GetType() == typeof(TextDataGridViewCheckBoxHeaderCell))
+            if (e.ColumnIndex >= 0 && dgv.Columns[e.ColumnIndex].HeaderCell.GetType() == typeof(TextDataGridViewCheckBoxHeaderCell))
             {
                 EcatNetworkProject p = ProjectManager.GetEcatNetworkProject();
                 if (p == null)
