@@ -222,13 +222,16 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
         /// <param name="verifyTask"></param>
         public void TaskStart_UpdateInfo(IXRANEX.EcatMaster.Comm.EcMasterVerifyTask verifyTask)
         {
-            // SlaveIndex is treated as one-based here: slave 1 maps to row 0. This only finds the
-            // right row if Init_Info added one row per slave, in the same order, with none
-            // skipped.
-            DataGridViewRow dgr = emmf_Dgv_DirveInfo.Rows[verifyTask.SlaveIndex - 1];
-            dgr.Cells["emmf_Cl_Info"].Value = LanguageManager.GetUIText("emmf_OnReadingDrvInfo");
-            dgr.Cells["emmf_Cl_Info"].Style.ForeColor = Color.FromArgb(48, 48, 48);
-            dgr.Cells["emmf_Cl_Info"].Style.SelectionForeColor = Color.FromArgb(48, 48, 48);
+            // The row is found by the slave's Index kept in its Tag, as in TaskEnd_UpdateInfo,
+            // because Init_Info may skip slaves that get no row.
+            DataGridViewRow dgr = emmf_Dgv_DirveInfo.Rows.Cast<DataGridViewRow>()
+                .FirstOrDefault(r => r.Tag is EcatSlave s && s.Index == verifyTask.SlaveIndex);
+            if (dgr != null)
+            {
+                dgr.Cells["emmf_Cl_Info"].Value = LanguageManager.GetUIText("emmf_OnReadingDrvInfo");
+                dgr.Cells["emmf_Cl_Info"].Style.ForeColor = Color.FromArgb(48, 48, 48);
+                dgr.Cells["emmf_Cl_Info"].Style.SelectionForeColor = Color.FromArgb(48, 48, 48);
+            }
             emmf_ListBox.Items.Add($"{DateTime.Now.ToString()}  {LanguageManager.GetUIText("emmf_OnVerifyingSlave")}{verifyTask.SlaveText}{LanguageManager.GetUIText("PleaseWait")}");
             emmf_ListBox.SelectedIndex = emmf_ListBox.Items.Count - 1;
         }
@@ -452,6 +455,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 // window as if its caption were being dragged. ReleaseCapture must come first so
                 // the system can take over the mouse.
                 SendMessage((IntPtr)this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+                mousedown = false;
             }
         }
         private void TitlePanel_MouseUp(object sender, MouseEventArgs e)
