@@ -203,6 +203,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
         {
             if (mousedown)
             {
+                mousedown = false;
                 ReleaseCapture();
                 // Capture must be released first so Windows can take the mouse. SC_MOVE +
                 // HTCAPTION (0xF012) starts the system move loop, which drags the window until the
