@@ -61,6 +61,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 // released, so this handler does not track the position itself.
                 SendMessage(this.Handle, WM_SYSCOMMAND,
                 SC_MOVE + HTCAPTION, 0);
+                mousedown = false;
             }
         }
 
@@ -417,7 +418,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 }
 
                 //检查右
-                EcatSlave rightecatSlave = escf_Dgv_DirveInfoRight.Rows[theEcatSlave.Index - 1].Tag as EcatSlave;
+                EcatSlave rightecatSlave = escf_Dgv_DirveInfoRight.Rows[dgv.CurrentRow.Index].Tag as EcatSlave;
                 if (null == rightecatSlave)
                 {
                     MessageTip.ShowError(this, LanguageManager.GetUIText("escf_EtherCATNoDevice"), 1500, false, true);
@@ -446,7 +447,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                     return;
                 }
                 //获取左侧该从站数据
-                if (escf_Dgv_DirveInfoLeft.Rows[theEcatSlave.Index - 1].Tag == null)
+                if (escf_Dgv_DirveInfoLeft.Rows[dgv.CurrentRow.Index].Tag == null)
                 {
                     MessageTip.ShowError(this, LanguageManager.GetUIText("escf_ProjNoSlave"), 1500, false, true);
                     return;
@@ -454,7 +455,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 // From the right, the rest of the method works with the project slave of the
                 // matching left row. The tab name and dictionary keys therefore always come from
                 // the project slave, whichever side was clicked.
-                theEcatSlave = escf_Dgv_DirveInfoLeft.Rows[theEcatSlave.Index - 1].Tag as EcatSlave;
+                theEcatSlave = escf_Dgv_DirveInfoLeft.Rows[dgv.CurrentRow.Index].Tag as EcatSlave;
 
                 //工程中没有该从站设备
                 if (null == theEcatSlave)
@@ -911,9 +912,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             if (null == theEcatMaster)
                 return;
 
-            // The row index is used as a list index into the project master. This only matches
-            // when every project slave produced a row.
-            EcatSlave theEcatSlave = theEcatMaster.GetEcatSlaveByListIndex(index);
+            // The project slave is taken from the Tag of the left row at this index.
+            EcatSlave theEcatSlave = null;
+            if (index >= 0 && index < escf_Dgv_DirveInfoLeft.Rows.Count)
+                theEcatSlave = escf_Dgv_DirveInfoLeft.Rows[index].Tag as EcatSlave;
             if (null == theEcatSlave)
                 return;
 
@@ -934,10 +936,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             // 加载Pn参数
             LoadEcatSlaveData(leftPnData, theEcatSlave);
             EcatSlaveDrive theEcatSlaveDriveFalut = null;
-            // The read dictionary is keyed by the 1-based slave index, hence index + 1.
-            if (theReadEcSlaveDriveDic.ContainsKey(index + 1))
+            // The read dictionary is keyed by the 1-based slave index.
+            if (theReadEcSlaveDriveDic.ContainsKey(theEcatSlave.Index))
             {
-                theEcatSlaveDriveFalut = theReadEcSlaveDriveDic[index + 1];
+                theEcatSlaveDriveFalut = theReadEcSlaveDriveDic[theEcatSlave.Index];
             }
             // The device-side load is guarded so that a failure there still leaves the project
             // side shown.
@@ -1206,9 +1208,9 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
         /// </summary>
         private void escf_TabControl_Main_ControlRemoved(object sender, ControlEventArgs e)
         {
-            // The handler works on the selected tab, not e.Control. The main page has no Tag, and
+            // The handler works on the removed tab, e.Control. The main page has no Tag, and
             // removing it closes the whole form.
-            TabPage tabPage = escf_TabControl_Main.SelectedTab;
+            TabPage tabPage = e.Control as TabPage;
             if (null == tabPage)
                 return;
             if (null == tabPage.Tag)
@@ -1235,7 +1237,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 theDataGirdDic[theEcatSlave.Name + "Right"].Dispose();
                 theDataGirdDic.Remove(theEcatSlave.Name + "Right");
             }
-            escf_TabControl_Main.SelectedTab.Dispose();
+            tabPage.Dispose();
         }
         //关闭窗口符合关闭数据对比窗口
         private void CloseForm()
