@@ -477,6 +477,8 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             if (uiMgr == null)
                 return;
             System.Windows.Forms.ListBox targetListBox = uiMgr.GetEcatSlaveListBox(ecatSlave.Name);
+            if (targetListBox == null)
+                return;
 
             // IsFinish false means the task did not complete, and then one task failure line is
             // logged instead of per-instruction results.
