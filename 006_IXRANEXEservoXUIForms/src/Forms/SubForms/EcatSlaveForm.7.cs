@@ -412,6 +412,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             }
             // The results go to the list for the task's drive, found by its Name.
             ListBox listBox_Message = uiManager.GetEcatSlaveListBox(_EcatSlave.Name);
+            if (null == listBox_Message)
+            {
+                return;
+            }
 
             if (ecMasterCompareParametersTask.IsFinish)
             {
@@ -763,6 +767,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 return;
             }
             ListBox listBox_Message = uiManager.GetEcatSlaveListBox(_EcatSlave.Name);
+            if (null == listBox_Message)
+            {
+                return;
+            }
 
             // An unfinished task gets one general failure line. A finished task gets either one
             // all-success line or one line per failed parameter.
