@@ -655,6 +655,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 }
                 if (isTabPage == null)
                 {
+                    esf_Panel_SetParParameters.ResumeLayout(false);
+                    esf_Panel_SetParMain.ResumeLayout(false);
+                    tabControl_Parameters.ResumeLayout(false);
+                    this.ResumeLayout(false);
                     return;
                 }
             }
