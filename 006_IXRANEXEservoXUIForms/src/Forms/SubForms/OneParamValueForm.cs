@@ -211,6 +211,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 // panel were its title bar. ReleaseCapture must come first so the system can take
                 // over the mouse.
                 SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+                mousedown = false;
             }
         }
 
