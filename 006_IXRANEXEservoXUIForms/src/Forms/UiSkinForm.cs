@@ -67,25 +67,25 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
             UiStyleManager uiStyleManager = UIService.GetUiStyleManager();
             if (uiStyleManager == null)
                 return;
-            // Each PerformClick runs the matching click handler, so loading the form also
+            // Each case calls the matching click handler directly, so loading the form also
             // re-applies the current skin and fills the preview and name label; an unknown or
             // empty style name falls back to Default.
             switch (uiStyleManager.GetActiveStyle().FormSkinStyle)
             {
                 case "Default":
-                    usf_Button_DefaultSkin.PerformClick();
+                    uiSkinForm_Button_DefaultSkin_Click(usf_Button_DefaultSkin, EventArgs.Empty);
                     break;
                 case "SeaBlue":
-                    usf_Button_SeaBlueSkin.PerformClick();
+                    uiSkinForm_Button_SeaBlueSkin_Click(usf_Button_SeaBlueSkin, EventArgs.Empty);
                     break;
                 case "ForestGreen":
-                    usf_Button_ForestGreenSkin.PerformClick();
+                    uiSkinForm_Button_ForestGreenSkin_Click(usf_Button_ForestGreenSkin, EventArgs.Empty);
                     break;
                 case "PeachPink":
-                    usf_Button_PeachPinkSkin.PerformClick();
+                    uiSkinForm_Button_PeachPinkSkin_Click(usf_Button_PeachPinkSkin, EventArgs.Empty);
                     break;
                 default:
-                    usf_Button_DefaultSkin.PerformClick();
+                    uiSkinForm_Button_DefaultSkin_Click(usf_Button_DefaultSkin, EventArgs.Empty);
                     break;
             }
         }
@@ -109,14 +109,14 @@ namespace IXRANEX.EservoX.UI.Forms.Forms
                 return;
             UiStyle nowUiStyle = uiStyleManager.GetActiveStyle();
             //配置文件中保存
-            XElement MyXML = XElement.Load("app.cfg");
+            XElement MyXML = XElement.Load(Application.StartupPath + "\\app.cfg");
             XNamespace ns = MyXML.GetDefaultNamespace();
             XElement element = MyXML.Descendants(ns + "UIStyle").Elements(ns + "FormSkinStyle").FirstOrDefault();
             // The value written is whatever the style manager holds as active, which each skin
             // button click has already set through ApplyNewFormSkin, not the theSelectedSkin
             // field.
             if (element != null) element.Value = nowUiStyle.FormSkinStyle;
-            MyXML.Save("app.cfg");
+            MyXML.Save(Application.StartupPath + "\\app.cfg");
 
             MessageTip.ShowOk(this, LanguageManager.GetUIText("Msg_RestartClient"), 1000, false, true);
 
