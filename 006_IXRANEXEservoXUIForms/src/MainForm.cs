@@ -792,12 +792,11 @@ namespace IXRANEX.EservoX.UI.Forms
         }
         private string GetDefaultFilePath()
         {
-            // This reads "app.cfg" relative to the current directory, while SaveDefaultFilePath
-            // checks Application.StartupPath. The two refer to the same file only when the working
-            // directory is the startup folder.
-            if (System.IO.File.Exists("app.cfg"))
+            // This reads "app.cfg" from Application.StartupPath, the same file that
+            // SaveDefaultFilePath checks.
+            if (System.IO.File.Exists(Application.StartupPath + "\\app.cfg"))
             {
-                string theFilePath = "app.cfg";
+                string theFilePath = Application.StartupPath + "\\app.cfg";
                 XElement root = XElement.Load(theFilePath);
                 XNamespace ns = root.GetDefaultNamespace();
 
@@ -839,9 +838,7 @@ namespace IXRANEX.EservoX.UI.Forms
                     theAppElement.Value = filePath;
 
                 } 
-                // The write goes to "app.cfg" relative to the current directory, even though the
-                // load above came from the startup folder.
-                root.Save(@"app.cfg");
+                root.Save(theFilePath);
             }
             else
             {
@@ -1247,7 +1244,9 @@ namespace IXRANEX.EservoX.UI.Forms
 		private void ChangeStripStatusColor()
 		{
 			Thread.Sleep(1000); 
-			this.mf_StatusStrip.BackColor = Color.FromArgb(0, 122, 204);
+			if (!this.IsHandleCreated || this.IsDisposed)
+				return;
+			this.BeginInvoke(new Action(() => { this.mf_StatusStrip.BackColor = Color.FromArgb(0, 122, 204); }));
 		}
 
 		private void MainForm_ToolStripStatusLabel_Info_Click(object sender, EventArgs e)
