@@ -64,11 +64,16 @@ namespace IXRANEX.EservoX.UI.Forms
         /// </summary>
         public OptionForm CreateOptionForm()
         {
-            // Only one OptionForm is ever made per key. Repeated calls hand back the first
-            // instance, whatever state it is in.
+            // Only one live OptionForm is kept per key. Repeated calls hand back the cached
+            // instance until it has been disposed, and then a new one is made.
             if (theClientFormDict.ContainsKey(theOptionFormName))
             {
-                return theClientFormDict[theOptionFormName] as OptionForm;
+                System.Windows.Forms.Form cachedForm = theClientFormDict[theOptionFormName];
+                if (cachedForm != null && !cachedForm.IsDisposed)
+                {
+                    return cachedForm as OptionForm;
+                }
+                theClientFormDict.Remove(theOptionFormName);
             }
 
             OptionForm newForm = new OptionForm();
@@ -76,7 +81,7 @@ namespace IXRANEX.EservoX.UI.Forms
             // shown as its own window.
             newForm.TopLevel = false;
             // The handler attached here is empty, so closing the form leaves its dictionary entry
-            // in place; only CloseAllClientForm clears it.
+            // in place until a later Create replaces a disposed form or CloseAllClientForm clears it.
             newForm.FormClosed += ClientForm_FormClosed;
             theClientFormDict.Add(theOptionFormName, newForm);
             return newForm;
@@ -84,8 +89,8 @@ namespace IXRANEX.EservoX.UI.Forms
 
 
         /// <summary>
-        /// Client forms keyed by name. Entries are added only in CreateOptionForm and removed only
-        /// by CloseAllClientForm.
+        /// Client forms keyed by name. Entries are added only in CreateOptionForm and removed by
+        /// CreateOptionForm when disposed, or by CloseAllClientForm.
         /// </summary>
         Dictionary<string, System.Windows.Forms.Form> theClientFormDict = new Dictionary<string, System.Windows.Forms.Form>();
 
