@@ -8,7 +8,7 @@ namespace IXRANEX.EservoX.Comm {
 	//---------------------------------------------------------------------
 	public class CommWorker {		
 		/// <summary>
-		/// Written by the worker thread and read by callers with no lock or volatile, so a caller
+		/// Written by Run and the worker thread and read by callers with no lock or volatile, so a caller
 		/// may see a stale value briefly.
 		/// </summary>
 		protected bool isRunning = false;		
@@ -19,6 +19,7 @@ namespace IXRANEX.EservoX.Comm {
 		protected bool isWaitToStop = false;
 		protected Thread theWorkThread = null;
 		protected CommWorkerParameter theWorkerParam = null;
+		private readonly object runLock = new object();
 
 		//---------------------------------------------------------------------
 		//--------------------------------------------------------------------- 
@@ -64,21 +65,25 @@ namespace IXRANEX.EservoX.Comm {
         public void Run(CommWorkerParameter param) {
             // A second Run while a run is active is ignored silently, and the new parameter is
             // dropped.
-            if (isRunning == true) { 
-                return;
+            lock (runLock) {
+                if (isRunning == true) { 
+                    return;
+                }
+                isRunning = true;
             }
             // Stored before the thread starts because RunService reads it only through
             // theWorkerParam.
             theWorkerParam = param;
 
-            // isRunning becomes true only inside the new thread, so two quick Run calls can both
-            // pass the check above and start two threads.
+            // isRunning is set under the lock above, so only one of two quick Run calls starts a
+            // thread.
             try {
                 ThreadStart newThreadStart = new ThreadStart(RunService);
 
                 theWorkThread = new Thread(newThreadStart);
                 theWorkThread.Start();
             } catch (System.Exception exp) {
+                isRunning = false;
                 string message = exp.Message;
 
                 // A VMException supplies its own message text in place of the plain exception
