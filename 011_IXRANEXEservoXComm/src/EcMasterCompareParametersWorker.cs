@@ -54,7 +54,10 @@ namespace IXRANEX.EservoX.Comm {
             //ReadDriveParameters >>
 			do {
 				Thread.Sleep(1);
-			} while (theCommServer.IsRunning);
+			} while (theCommServer.IsRunning && !isWaitToStop);
+			if (isWaitToStop) {
+				return;
+			}
 
             EcMasterCompareParametersTask driveReadTask = new EcMasterCompareParametersTask();
             driveReadTask.TaskType = EcMasterCommInsType.CompareParameters;
@@ -76,8 +79,9 @@ namespace IXRANEX.EservoX.Comm {
             do {
                 waitOutCount++;
                 if (isWaitToStop) {
-                    // Returns at once without the end event, without updating data and without
-                    // stopping the server.
+                    // Stops the server, then returns without the end event and without updating
+                    // data.
+                    theCommServer.Stop();
                     return;
                 }
                 
