@@ -402,12 +402,13 @@ namespace IXRANEX.EservoX.Comm
                                                                                           ecatMasterDriveIdData.Pn1334,
                                                                                           ecatMasterDriveIdData.Pn1335);
 
-                            // A model that cannot be resolved only sets messages and returns with
-                            // IsVerify still true.
+                            // A model that cannot be resolved sets messages, clears IsVerify
+                            // and returns.
                             if (ecatMasterDriveInfo == null)
                             {
                                 verifyTask.VerifyInfo = LanguageManager.GetUIText("EcMasterReadDrvAllPar_VerifyInfo_EtherCATDrvModelError");
                                 verifyTask.VerifyModel = LanguageManager.GetUIText("EcMasterVerifyTask_VerifyModel_EctherCATDrvModelError");
+                                verifyTask.IsVerify = false;
                                 return;
                             }
 
