@@ -90,10 +90,12 @@ namespace IXRANEX.EservoX.Comm
             do
             {
                 t++;
-                // A stop request returns without TaskEnd or a server stop, leaving the project's
+                // A stop request ends the task and stops the server, leaving the project's
                 // parameters untouched.
                 if (isWaitToStop)
                 {
+                    TaskEnd_RaiseEvent(readtask);
+                    theCommServer.Stop();
                     return;
                 }
                 // Times out after about 4.5 s; the update step then does nothing because IsFinish
