@@ -67,9 +67,10 @@ namespace IXRANEX.EservoX.Comm
             if (ecatMaster == null)
                 return;
             // Waits until any previous run of the comm server has stopped before starting a new
-            // one. This loop has no timeout and does not check isWaitToStop.
+            // one. This loop has no timeout but ends on isWaitToStop.
             do
             {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             }
             while (theCommServer.IsRunning);
