@@ -98,9 +98,9 @@ namespace IXRANEX.EservoX.Comm
                 }
 
                 // The timeout grows with the slaves found so far, for example 3 slaves give 6500 +
-                // 1500 = 8000 polls. Because ScanSlaveCount can change while polling, this
-                // equality may be skipped over.
-                if (waitCount == 6500 + scantask.ScanSlaveCount * 500)
+                // 1500 = 8000 polls. Because ScanSlaveCount can change while polling, the
+                // limit is tested with >= so that it still ends the wait.
+                if (waitCount >= 6500 + scantask.ScanSlaveCount * 500)
                 {
                     theCommServer.DisConnect();
                     isReturn = true;
