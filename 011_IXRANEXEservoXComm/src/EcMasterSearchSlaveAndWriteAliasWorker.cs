@@ -73,10 +73,11 @@ namespace IXRANEX.EservoX.Comm
             if (tempSlave == null)
                 return;
 
-            // Waits for any earlier comm server run to end. There is no timeout and no stop check
-            // here.
+            // Waits for any earlier comm server run to end. There is no timeout; the wait ends
+            // when a stop is requested.
             do
             {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             }
             while (theCommServer.IsRunning);
