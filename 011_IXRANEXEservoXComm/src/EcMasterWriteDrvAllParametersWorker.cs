@@ -389,9 +389,10 @@ namespace IXRANEX.EservoX.Comm
                                 theReadData.Pn1335);
 
                             // If the model cannot be resolved from the read identity, IsVerify
-                            // stays true here; only the message and model text report the error.
+                            // is cleared and the message and model text report the error.
                             if (null == readDriveInfo)
                             {
+                                verifyTask.IsVerify = false;
                                 verifyTask.VerifyInfo = LanguageManager.GetUIText("EcMasterReadDrvAllPar_VerifyInfo_EtherCATDrvModelError");
                                 verifyTask.VerifyModel = LanguageManager.GetUIText("EcMasterVerifyTask_VerifyModel_EctherCATDrvModelError");
                                 return;
