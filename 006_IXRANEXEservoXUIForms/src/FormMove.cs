@@ -62,6 +62,7 @@ namespace IXRANEX.EservoX.UI.Forms
                     // Capture is released first so the system can run its own move loop, dragging
                     // the window as if its caption were grabbed.
                     SendMessage(f.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+                    leftFlag = false;
                 }
             }
         }

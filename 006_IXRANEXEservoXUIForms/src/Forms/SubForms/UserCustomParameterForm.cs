@@ -1148,6 +1148,7 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 // Windows drag the borderless form as if its title bar were held.
                 ReleaseCapture();
                 SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
+                mousedown = false;
             }
         }
 
