@@ -47,6 +47,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             }
 
             ListBox listBox_Message = uiManager.GetEcatSlaveListBox(theEcatSlave.Name);
+            if (listBox_Message == null)
+            {
+                return;
+            }
 
             // The checks run in a fixed order (device present, identified, address, model,
             // current, voltage), and only the first mismatch is logged. A device that passes every
@@ -166,6 +170,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             }
 
             ListBox listBox_Message = uiManager.GetEcatSlaveListBox(theEcatSlave.Name);
+            if (listBox_Message == null)
+            {
+                return;
+            }
 
             if (discReadtask.IsFinish)
             {
