@@ -60,6 +60,7 @@ namespace IXRANEX.EservoX.Comm {
             }
 
             do {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

@@ -69,9 +69,10 @@ namespace IXRANEX.EservoX.Comm
             }
 
             // Blocks until any previous run of the comm server has stopped; this never times out
-            // and spins for as long as IsRunning stays true.
+            // and spins for as long as IsRunning stays true, unless a stop is requested.
             do
             {
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

@@ -79,6 +79,7 @@ namespace IXRANEX.EservoX.Comm
 
             do
             {
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

@@ -66,6 +66,7 @@ namespace IXRANEX.EservoX.Comm
             // Waits without limit until any previous server run stops, as in the other workers.
             do
             {
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

@@ -49,6 +49,7 @@ namespace IXRANEX.EservoX.Comm
             // attached to the master.
             do
             {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             } while (theCommServer.IsRunning == true);
 

@@ -67,6 +67,7 @@ namespace IXRANEX.EservoX.Comm
 
             do
             {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             }
             while (theCommServer.IsRunning);

@@ -80,6 +80,7 @@ namespace IXRANEX.EservoX.Comm
             // Wait To Stop the server thread.
             do
             {
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1);
             } while (theCommServer.IsRunning);
             EcMasterDiscReadDrvIdDataTask discReadIdDataTask = new EcMasterDiscReadDrvIdDataTask();

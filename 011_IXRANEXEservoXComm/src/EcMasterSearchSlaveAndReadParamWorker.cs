@@ -93,6 +93,7 @@ namespace IXRANEX.EservoX.Comm
             // thread here.
             do
             {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

@@ -91,6 +91,7 @@ namespace IXRANEX.EservoX.Comm
             // fresh scan.
             do
             {
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

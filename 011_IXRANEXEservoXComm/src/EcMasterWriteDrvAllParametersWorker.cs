@@ -68,8 +68,9 @@ namespace IXRANEX.EservoX.Comm
             do
             {
                 // Blocks until the comm server is no longer running, so this job never overlaps a
-                // previous job on the same server. The loop always sleeps at least once, and it
-                // has no timeout and does not check the stop flag.
+                // previous job on the same server. The loop always sleeps at least once; it has no
+                // timeout but ends on a stop request.
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1); 
             } while (theCommServer.IsRunning); 
             

@@ -65,6 +65,7 @@ namespace IXRANEX.EservoX.Comm
             // running job.
             do
             {
+                if (isWaitToStop) return;
                 System.Threading.Thread.Sleep(1);
             } while (theCommServer.IsRunning);
 

@@ -41,6 +41,7 @@ namespace IXRANEX.EservoX.Comm
             // Waits for any earlier server run to finish before this task starts the server again.
             do
             {
+                if (isWaitToStop) return;
                 Thread.Sleep(1);
             } while (theCommServer.IsRunning == true);
             
