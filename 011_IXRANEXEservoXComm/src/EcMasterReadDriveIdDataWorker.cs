@@ -100,8 +100,8 @@ namespace IXRANEX.EservoX.Comm
                 t++;
                 if (isWaitToStop)
                 {
-                    // A stop request returns at once, with no TaskEnd event and without stopping
-                    // the server.
+                    // A stop request stops the server and returns, with no TaskEnd event.
+                    theCommServer.Stop();
                     return;
                 }
 

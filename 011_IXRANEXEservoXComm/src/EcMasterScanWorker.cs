@@ -90,7 +90,11 @@ namespace IXRANEX.EservoX.Comm
             do
             {
                 ++waitCount;
-                if (isWaitToStop) return;
+                if (isWaitToStop)
+                {
+                    theCommServer.Stop();
+                    return;
+                }
                 // A negative count or a nonzero init error index ends the wait early, with
                 // IsFinish possibly false.
                 if (scantask.IsFinish || scantask.ScanSlaveCount < 0 || scantask.InitErrorIndex > 0)

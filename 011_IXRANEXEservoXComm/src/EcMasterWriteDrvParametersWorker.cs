@@ -89,10 +89,11 @@ namespace IXRANEX.EservoX.Comm
             do
             {
                 waitCount++;
-                // A stop request returns at once. The slave data is not updated, TaskEnd is not
-                // raised and the server is not stopped.
+                // A stop request stops the server and returns. The slave data is not updated and
+                // TaskEnd is not raised.
                 if (isWaitToStop)
                 {
+                    theCommServer.Stop();
                     return;
                 }
                 if (writetask.IsFinish)
