@@ -95,8 +95,11 @@ namespace IXRANEX.Tests
             string file = NewFile();
             using (MainForm f = H.Start())
             {
-                SaveAs(f, file);
+                string cwd = Directory.GetCurrentDirectory();
+                Directory.SetCurrentDirectory(Path.GetTempPath()); // started from another folder: the settings stay beside the program
+                try { SaveAs(f, file); } finally { Directory.SetCurrentDirectory(cwd); }
                 Assert.Contains(Path.GetFileName(file), Status(f));
+                Assert.Equal(Path.GetDirectoryName(file), Config("DefaultFilePath"));
                 FileMenu(f, "uff_ToolStripMenuItem_SaveFile").PerformClick();
                 H.Pump(() => H.Tips.Count(t => t == T("mf_SaveResultSuccess")) == 2);
                 Assert.True(File.Exists(file + ".bak"));

@@ -460,6 +460,20 @@ namespace IXRANEX.Tests
         }
 
         [Fact]
+        public void ADriveTheCatalogueDoesNotKnowFailsTheVerificationOfAWrite()
+        {
+            UnknownThirdDrive();
+            Scan();
+            // without the link the project is verified against the bus: no link is made and nothing is written
+            Disconnect();
+            ProgramHarness.Answer(dialog => When(() => ((EcatMasterMessageForm)dialog).isTaskEnd,
+                () => ProgramHarness.Find<Button>(dialog, "emmf_Button_Confirm").PerformClick()));
+            Click("emf_Button_WriteParameters");
+            ProgramHarness.Pump(() => !WorkManager.commWorker.IsRunning);
+            Assert.False(Master.IsEcMasterConnect);
+        }
+
+        [Fact]
         public void StopAReadOfAllParameters()
         {
             // 12 drives (copies of the second at 0x1004-0x100c): the read is still going on when the user stops it
@@ -570,6 +584,7 @@ namespace IXRANEX.Tests
             Pn200(0).NowBuffer[0] = 421 - 256;
             string[] devices = null, parameters = null;
             bool[] differs = null;
+            bool keptOpen = false;
             ProgramHarness.Answer(dialog =>
             {
                 DataGridView left = ProgramHarness.Find<DataGridView>(dialog, "escf_Dgv_DirveInfoLeft");
@@ -583,7 +598,12 @@ namespace IXRANEX.Tests
                     Raise(left, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)));
                     TabPage slaveTab = ProgramHarness.Find<TabControl>(dialog, "escf_TabControl_Main").TabPages[1];
                     parameters = ProgramHarness.Controls(slaveTab).OfType<DataGridView>().SelectMany(Rows).ToArray();
-                    ProgramHarness.Find<Button>(dialog, "escf_Button_Close").PerformClick();
+                    // a new read from the main tab drops the slave's tab, and the dialog stays
+                    ((TabControl)slaveTab.Parent).SelectedIndex = 0;
+                    ProgramHarness.Find<Button>(dialog, "escf_Button_Read").PerformClick();
+                    keptOpen = dialog.Visible && slaveTab.IsDisposed;
+                    When(() => right.Rows.Cast<DataGridViewRow>().All(r => r.Tag != null) || !dialog.Visible,
+                        () => ProgramHarness.Find<Button>(dialog, "escf_Button_Close").PerformClick());
                 });
             });
             Click("emf_Button_SlaveCompare");
@@ -591,6 +611,7 @@ namespace IXRANEX.Tests
             Assert.Equal(new[] { true, false, false }, differs);
             Assert.Contains(parameters, r => r.Contains("421"));
             Assert.Contains(parameters, r => r.Contains("420"));
+            Assert.True(keptOpen);
         }
     }
 }
