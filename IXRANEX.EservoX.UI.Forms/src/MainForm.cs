@@ -805,8 +805,8 @@ namespace IXRANEX.EservoX.UI.Forms
                 {
                     // An empty or missing DefaultFilePath element falls back to the user's
                     // Documents folder.
-                    if (theAppElement.Value.ToString() != "")
-                        return theAppElement.Value.ToString();
+                    if (theAppElement.Value != "")
+                        return theAppElement.Value;
                     else
                         return Environment.GetFolderPath(Environment.SpecialFolder.Personal); 
                 }

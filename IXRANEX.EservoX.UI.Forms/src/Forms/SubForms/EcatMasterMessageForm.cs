@@ -451,10 +451,10 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
             if (mousedown)
             {
                 ReleaseCapture();
-                // 0xF012 is SC_MOVE plus HTCAPTION (0xF010 + 2). It tells Windows to move the
+                // SC_MOVE plus HTCAPTION (0xF010 + 2) tells Windows to move the
                 // window as if its caption were being dragged. ReleaseCapture must come first so
                 // the system can take over the mouse.
-                SendMessage((IntPtr)this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+                SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
                 mousedown = false;
             }
         }

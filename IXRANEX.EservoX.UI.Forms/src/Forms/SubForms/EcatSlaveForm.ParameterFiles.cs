@@ -453,11 +453,11 @@ namespace IXRANEX.EservoX.UI.Forms.Forms.SubForms
                 {
                     if (xmlTree.Descendants(space + "FilePath")
                         .Elements(space + "DefaultFilePath")
-                        .FirstOrDefault().Value.ToString() != "")
+                        .FirstOrDefault().Value != "")
                     {
                         string strDefaultFilePath = xmlTree.Descendants(space + "FilePath")
                             .Elements(space + "DefaultFilePath")
-                            .FirstOrDefault().Value.ToString();
+                            .FirstOrDefault().Value;
 
                         return strDefaultFilePath;
                     }
