@@ -29,7 +29,7 @@ namespace IXRANEX.Tests
             EcMasterCommService.Initialize();
             server = EcMasterCommService.GetCommServer();
             master = ProjectManager.CreateEcatNetworkProject().GetEcatNetwork().GetMaster();
-            Assert.True(NicManager.ScanNicInfo() > 0, "no adapter registered for Mono (see PLAN.md)");
+            Assert.True(NicManager.ScanNicInfo() > 0, "no adapter registered for Mono (see the README's start)");
             master.AttachNic(NicManager.GetNicInfo(0));
         }
 
