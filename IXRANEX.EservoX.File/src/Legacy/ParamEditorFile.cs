@@ -920,8 +920,8 @@ namespace IXRANEX.EservoX.File.Legacy
                 BitConverter.ToUInt32(buffer, dataIdx);
                 dataIdx += 4;
 
-                // Reads the 4-byte set field at entry offset 12, the same slot that Save writes
-                // from SetBuffer.
+                // Reads the 4-byte field at entry offset 12, the one Save writes from NowBuffer:
+                // an export puts the drive's current value there, and it becomes the set value.
                 Array.Copy(buffer, dataIdx, data.SetBuffer, 0, data.ByteSize);
                 dataIdx += 4;
                 data.SetValueIsValid = true;
