@@ -111,6 +111,9 @@ namespace IXRANEX.Tests
         [Fact]
         public void ScanFillsTheSlaveListWithTheModelsTheIdentitiesName()
         {
+            List<string> serverEvents = new List<string>();
+            EventHandler<EcMasterCommServerEventArgs> work = (s, e) => serverEvents.Add(e.Task == null ? "work" : e.Task.TaskType);
+            server.WorkStart += work; server.TaskStart += work; server.TaskEnd += work; server.WorkStop += work;
             EcMasterScanSlavesTask scan = Scan();
 
             Assert.True(scan.IsFinish && scan.AllIdentified && master.IsEcMasterConnect && server.IsConnectWithDrive);
@@ -119,6 +122,11 @@ namespace IXRANEX.Tests
             Assert.Equal(3, Slave(2).SlaveAlias);
             Assert.True(Slave(2).Enabled && Slave(2).IsIdentified);
             Assert.Equal(2023, Slave(2).GetDrive().GetDriveIdData().Pn1333);
+
+            Disconnect();
+            SpinWait.SpinUntil(() => serverEvents.Count == 4, 5000);
+            server.WorkStart -= work; server.TaskStart -= work; server.TaskEnd -= work; server.WorkStop -= work;
+            Assert.Equal(new[] { "work", EcMasterCommInsType.ScanSlave, EcMasterCommInsType.ScanSlave, "work" }, serverEvents);
         }
 
         [Fact]

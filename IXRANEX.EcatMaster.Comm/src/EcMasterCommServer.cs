@@ -233,12 +233,14 @@ namespace IXRANEX.EcatMaster.Comm
                 isWaitToStop = false;
 
                 isIdle = false;
+                WorkStart_RaiseEvent();
 
                 DoWork();
                 isRunning = false;
                 isWaitToStop = false;
 
                 isIdle = true;
+                WorkStop_RaiseEvent();
             }
             catch (System.Exception e)
             {
@@ -246,6 +248,7 @@ namespace IXRANEX.EcatMaster.Comm
                 isRunning = false;
                 isWaitToStop = false;
                 isIdle = true;
+                WorkStop_RaiseEvent();
 
                 string msg = e.Message;
                 VMException ve = e as VMException;
@@ -274,7 +277,9 @@ namespace IXRANEX.EcatMaster.Comm
 
                     if (task != null)
                     {
+                       TaskStart_RaiseEvent(task);
                        ExecuteTask(task);
+                       TaskEnd_RaiseEvent(task);
                     }
                     else
                     {
