@@ -240,7 +240,6 @@ namespace IXRANEX.EcatMaster.Comm
                 isWaitToStop = false;
 
                 isIdle = true;
-                WorkStop_RaiseEvent();
             }
             catch (System.Exception e)
             {
@@ -248,7 +247,6 @@ namespace IXRANEX.EcatMaster.Comm
                 isRunning = false;
                 isWaitToStop = false;
                 isIdle = true;
-                WorkStop_RaiseEvent();
 
                 string msg = e.Message;
                 VMException ve = e as VMException;
@@ -256,6 +254,7 @@ namespace IXRANEX.EcatMaster.Comm
                     msg = ve.VMMessage;
                 HasException_RaiseEvent(new VMCommServerRunException(msg));
             }
+            WorkStop_RaiseEvent();
         }
 
         /// <summary>
